@@ -11,6 +11,8 @@ using Windows.Foundation;
 
 namespace Cubemap
 {
+    public delegate void UpdatedEventHandler(object sender, UpdateStatusEventArgs e);
+
     internal sealed class Renderer : IDisposable
     {
         private CanvasBitmap bitmapImage;
@@ -96,9 +98,9 @@ namespace Cubemap
         public async Task GenerateFace(Face face)
         {
             // Create a new render target for supersampling.
-            var renderTarget = new CanvasRenderTarget(face.bitmap.Device, Renderer.GetSupersampledDimension(face.bitmap, outputConfiguration), Renderer.GetSupersampledDimension(face.bitmap, outputConfiguration));
-            var sampleWidth = renderTarget.SizeInPixels.Width;
-            var sampleHeight = renderTarget.SizeInPixels.Height;
+            var renderTarget = new CanvasRenderTarget(face.bitmap.Device, Renderer.GetSupersampledDimension(face.bitmap, outputConfiguration), Renderer.GetSupersampledDimension(face.bitmap, outputConfiguration), 96);
+            var sampleWidth = (int)renderTarget.SizeInPixels.Width;
+            var sampleHeight = (int)renderTarget.SizeInPixels.Height;
             var sourceWidth = (double)bitmapImage.SizeInPixels.Width;
             var sourceHeight = (double)bitmapImage.SizeInPixels.Height;
             var bytesPerPixel = 4;
@@ -164,9 +166,9 @@ namespace Cubemap
                 }
             });
             // Create the final bitmap, resize it, and save the results.
-            var finalBitmap = CanvasBitmap.CreateFromBytes(renderTarget, faceBytes, sampleWidth, sampleHeight, Windows.Graphics.DirectX.DirectXPixelFormat.R8G8B8A8UIntNormalized);
+            var finalBitmap = CanvasBitmap.CreateFromBytes(renderTarget, faceBytes, sampleWidth, sampleHeight, bitmapImage.Format);
             // The output size comes from the face bitmap, not from GetFaceDimension.
-            var renderer = new CanvasRenderTarget(renderTarget.Device, face.bitmap.SizeInPixels.Width, face.bitmap.SizeInPixels.Height);
+            var renderer = new CanvasRenderTarget(renderTarget.Device, face.bitmap.SizeInPixels.Width, face.bitmap.SizeInPixels.Height, 96);
             using (var ds = renderer.CreateDrawingSession())
             {
                 var interpolationMode = CanvasImageInterpolation.HighQualityCubic;
@@ -187,7 +189,7 @@ namespace Cubemap
             // Open an IRandomAccessStream for it and save.
             using (var fileStream = await renderStorageFile.OpenAsync(Windows.Storage.FileAccessMode.ReadWrite))
             {
-                await renderer.SaveAsync(fileStream, outputConfiguration.GetFormat(outputConfiguration.filename));
+                await renderer.SaveAsync(fileStream, outputConfiguration.GetFileFormat());
                 // For reasons related to WebP, we have to dispose the stream before we finish dealing with it.
                 fileStream.Dispose();
             }
