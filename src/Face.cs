@@ -67,8 +67,8 @@ namespace Cubemap
             }
 
             /// <summary>
-            /// Dimensions and totalPixels are taken from the bitmap at construction and are not
-            /// refreshed if bitmap is later replaced.
+            /// Dimensions are taken from the bitmap at construction and are not refreshed if bitmap
+            /// is later replaced; totalPixels too, until the Renderer sets it to the samples the face takes.
             /// </summary>
             public Face(string name, int x, int y, CanvasBitmap bitmap, OutputConfiguration outputConfiguration)
             {

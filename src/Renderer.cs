@@ -93,14 +93,15 @@ namespace Cubemap
 
         /// <summary>
         /// Samples the panorama into a supersampled square, scales it to the face bitmap's size,
-        /// then writes it to the face's file, replacing any existing one.
+        /// copies it into the face bitmap, then writes it to the face's file, replacing any existing one.
         /// </summary>
         public async Task GenerateFace(Face face)
         {
             // Create a new render target for supersampling.
-            var renderTarget = new CanvasRenderTarget(face.bitmap.Device, Renderer.GetSupersampledDimension(face.bitmap, outputConfiguration), Renderer.GetSupersampledDimension(face.bitmap, outputConfiguration), 96);
+            var renderTarget = new CanvasRenderTarget(face.bitmap.Device, Renderer.GetSupersampledDimension(face.bitmap, outputConfiguration), Renderer.GetSupersampledDimension(face.bitmap, outputConfiguration), 96, bitmapImage.Format, CanvasAlphaMode.Premultiplied);
             var sampleWidth = (int)renderTarget.SizeInPixels.Width;
             var sampleHeight = (int)renderTarget.SizeInPixels.Height;
+            face.totalPixels = sampleWidth * sampleHeight;
             var sourceWidth = (double)bitmapImage.SizeInPixels.Width;
             var sourceHeight = (double)bitmapImage.SizeInPixels.Height;
             var bytesPerPixel = 4;
@@ -139,8 +140,8 @@ namespace Cubemap
                     var sourcePixelY = ((sourceHeight * latitude) / Math.PI) - 0.5;
 
                     // Clamp the source pixel position.
-                    var clampedSourcePixelX = Clamp((int)Math.Round(sourcePixelX), 0, (int)sourceWidth);
-                    var clampedSourcePixelY = Clamp((int)Math.Round(sourcePixelY), 0, (int)sourceHeight);
+                    var clampedSourcePixelX = Clamp((int)Math.Round(sourcePixelX), 0, (int)sourceWidth - 1);
+                    var clampedSourcePixelY = Clamp((int)Math.Round(sourcePixelY), 0, (int)sourceHeight - 1);
 
                     // Calculate the starting source byte with the resulting pixel position.
                     var calculatedStartingSourceByte = (int)((((int)sourceWidth * clampedSourcePixelY) + clampedSourcePixelX) * bytesPerPixel);
@@ -166,7 +167,9 @@ namespace Cubemap
                 }
             });
             // Create the final bitmap, resize it, and save the results.
-            var finalBitmap = CanvasBitmap.CreateFromBytes(renderTarget, faceBytes, sampleWidth, sampleHeight, bitmapImage.Format);
+            // The face buffer is larger than the samples, so only their rectangle is read from its start.
+            renderTarget.SetPixelBytes(faceBytes, 0, 0, sampleWidth, sampleHeight);
+            var finalBitmap = renderTarget;
             // The output size comes from the face bitmap, not from GetFaceDimension.
             var renderer = new CanvasRenderTarget(renderTarget.Device, face.bitmap.SizeInPixels.Width, face.bitmap.SizeInPixels.Height, 96);
             using (var ds = renderer.CreateDrawingSession())
@@ -182,6 +185,9 @@ namespace Cubemap
 
                 ds.DrawImage(finalBitmap, new Rect(0, 0, renderer.Size.Width, renderer.Size.Height), new Rect(0, 0, finalBitmap.SizeInPixels.Width, finalBitmap.SizeInPixels.Height), 1, interpolationMode);
             }
+
+            // Show the result in the face bitmap that the face canvas draws.
+            face.bitmap.CopyPixelsFromBitmap(renderer);
 
             // Get a new file for this.
             var renderStorageFile = await outputFolder.CreateFileAsync(face.fileName, CreationCollisionOption.ReplaceExisting);
@@ -225,10 +231,16 @@ namespace Cubemap
         }
 
         /// <summary>
-        /// Returns the device's largest bitmap side, capped at 16384, whatever the configuration.
+        /// With supersampling, the device's largest bitmap side, capped at 16384; without, the face
+        /// bitmap's own side.
         /// </summary>
         public static int GetSupersampledDimension(CanvasBitmap bitmap, OutputConfiguration outputConfiguration)
         {
+            if (!outputConfiguration.supersample)
+            {
+                return (int)bitmap.SizeInPixels.Width;
+            }
+
             return Math.Min(bitmap.Device.MaximumBitmapSizeInPixels, 16384);
         }
 

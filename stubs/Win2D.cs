@@ -17,6 +17,8 @@ namespace Microsoft.Graphics.Canvas
         CanvasDevice Device { get; }
     }
 
+    public enum CanvasAlphaMode { Premultiplied = 0 }
+
     public enum CanvasBitmapFileFormat { Bmp = 1, Png = 2, Jpeg = 3 }
 
     public enum CanvasImageInterpolation { Cubic = 2, HighQualityCubic = 5 }
@@ -87,6 +89,20 @@ namespace Microsoft.Graphics.Canvas
             return (byte[])pixels.Clone();
         }
 
+        // Reads width x height pixels, row after row, from the start of the array, in this bitmap's format.
+        public void SetPixelBytes(byte[] valueElements, int left, int top, int width, int height)
+        {
+            for (int y = 0; y < height; y++)
+            {
+                Array.Copy(valueElements, y * width * 4, pixels, (((top + y) * this.width) + left) * 4, width * 4);
+            }
+        }
+
+        public void CopyPixelsFromBitmap(CanvasBitmap otherBitmap)
+        {
+            Array.Copy(otherBitmap.pixels, pixels, pixels.Length);
+        }
+
         public IAsyncAction SaveAsync(IRandomAccessStream stream, CanvasBitmapFileFormat fileFormat)
         {
             var rgba = new byte[pixels.Length];
@@ -130,7 +146,12 @@ namespace Microsoft.Graphics.Canvas
     {
         // width and height are in DIPs: at 96 dpi, in pixels.
         public CanvasRenderTarget(ICanvasResourceCreator resourceCreator, float width, float height, float dpi)
-            : base(resourceCreator.Device, (int)Math.Round(width * dpi / 96), (int)Math.Round(height * dpi / 96), DirectXPixelFormat.B8G8R8A8UIntNormalized, dpi)
+            : this(resourceCreator, width, height, dpi, DirectXPixelFormat.B8G8R8A8UIntNormalized, CanvasAlphaMode.Premultiplied)
+        {
+        }
+
+        public CanvasRenderTarget(ICanvasResourceCreator resourceCreator, float width, float height, float dpi, DirectXPixelFormat format, CanvasAlphaMode alpha)
+            : base(resourceCreator.Device, (int)Math.Round(width * dpi / 96), (int)Math.Round(height * dpi / 96), format, dpi)
         {
         }
 

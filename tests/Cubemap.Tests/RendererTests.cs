@@ -26,6 +26,7 @@ namespace Cubemap.Tests
 
         private readonly string folder = Directory.CreateTempSubdirectory("cubemap").FullName;
         private readonly CanvasDevice device = new CanvasDevice { MaximumBitmapSizeInPixels = 64 };
+        private readonly CanvasBitmap[] faces = new CanvasBitmap[6];
 
         public void Dispose()
         {
@@ -57,11 +58,10 @@ namespace Cubemap.Tests
 
         // Joins a Renderer as MainPage does: square face render targets of GetFaceDimension pixels, and one
         // face buffer sized for the device's largest bitmap.
-        private async Task<Renderer> MakeRenderer(OutputConfiguration configuration, CancellationToken token)
+        private async Task<Renderer> MakeRenderer(OutputConfiguration configuration, CancellationToken token, int width = 64, int height = 32)
         {
-            var panorama = Panorama(64, 32);
+            var panorama = Panorama(width, height);
             var dimension = Renderer.GetFaceDimension(panorama, configuration);
-            var faces = new CanvasBitmap[6];
             for (int i = 0; i < 6; i++)
             {
                 faces[i] = new CanvasRenderTarget(device, dimension, dimension, 96);
@@ -72,15 +72,18 @@ namespace Cubemap.Tests
             return new Renderer(panorama, panorama.GetPixelBytes(), faceBytes, outputFolder, configuration, faces[0], faces[1], faces[2], faces[3], faces[4], faces[5], token);
         }
 
-        [Fact]
-        public async Task GenerateFacesWritesEachFaceUnderItsNameInTheChosenFormatAndSize()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public async Task GenerateFacesWritesEachFaceUnderItsNameInTheChosenFormatAndSize(bool supersample)
         {
-            var configuration = new OutputConfiguration { naming = "outputNamingItemCamel", encoding = "outputEncodingItemBmp", size = "outputSizeItemNative", supersample = true, filename = "pano.jpg" };
+            var configuration = new OutputConfiguration { naming = "outputNamingItemCamel", encoding = "outputEncodingItemBmp", size = "outputSizeItemNative", supersample = supersample, filename = "pano.jpg" };
             var renderer = await MakeRenderer(configuration, CancellationToken.None);
 
             await renderer.GenerateFaces();
 
             Assert.Equal(6, Directory.GetFiles(folder).Length);
+            var index = 0;
             foreach (var face in Colours.Keys)
             {
                 var bytes = File.ReadAllBytes(Path.Combine(folder, "pano" + char.ToUpper(face[0]) + face.Substring(1) + ".bmp"));
@@ -89,7 +92,53 @@ namespace Cubemap.Tests
                 Assert.Equal((16, 16), (image.Width, image.Height));
                 var centre = ((8 * 16) + 8) * 4;
                 Assert.True(Colours[face].AsSpan().SequenceEqual(image.Data.AsSpan(centre, 3)), face);
+                // The face bitmap, which the app's face canvas draws, holds the same face (B8G8R8A8).
+                var shown = faces[index++].GetPixelBytes();
+                Assert.Equal(Colours[face], new[] { shown[centre + 2], shown[centre + 1], shown[centre] });
             }
+        }
+
+        [Theory]
+        [InlineData(false, 16 * 16)]
+        [InlineData(true, 64 * 64)]
+        public async Task SupersamplingSamplesAtTheDeviceMaximumAndOtherwiseAtTheFaceSize(bool supersample, int samples)
+        {
+            var renderer = await MakeRenderer(new OutputConfiguration { size = "outputSizeItemNative", supersample = supersample }, CancellationToken.None);
+            var totals = new List<int>();
+            renderer.Updated += (sender, e) => totals = e.faces.ConvertAll(face => face.totalPixels);
+
+            await renderer.GenerateFaces();
+
+            Assert.All(totals, total => Assert.Equal(samples, total));
+        }
+
+        [Fact]
+        public async Task ProgressDuringASupersampledFaceStaysBelowItsTotal()
+        {
+            device.MaximumBitmapSizeInPixels = 400;
+            var renderer = await MakeRenderer(new OutputConfiguration { size = "outputSizeItemNative", supersample = true }, CancellationToken.None);
+            var first = (processed: -1, total: -1);
+            renderer.Updated += (sender, e) =>
+            {
+                if (first.processed < 0)
+                {
+                    first = (e.faces[0].processedPixels, e.faces[0].totalPixels);
+                }
+            };
+
+            await renderer.GenerateFaces();
+
+            Assert.InRange(first.processed, 1, first.total - 1);
+        }
+
+        [Fact]
+        public async Task AnOddSampleSizeOnAnEvenHeightStaysInsideTheSource()
+        {
+            var renderer = await MakeRenderer(new OutputConfiguration { size = "outputSizeItemNative", supersample = false }, CancellationToken.None, 100, 50);
+
+            await renderer.GenerateFaces();
+
+            Assert.Equal(6, Directory.GetFiles(folder).Length);
         }
 
         [Fact]
