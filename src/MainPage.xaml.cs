@@ -269,7 +269,7 @@ namespace Cubemap
                     try
                     {
                         // The bitmap is loaded on the preview control's device so the control can
-                        // draw it and the compute engine built from that device can use it.
+                        // draw it beside the face bitmaps made on that device.
                         this.bitmapImage = await CanvasBitmap.LoadAsync(this.imageSourceCanvasControl, fileStream);
                         // The pixel bytes are copied out here because the Renderer works on the
                         // byte array, not on the GPU bitmap.
@@ -357,7 +357,25 @@ namespace Cubemap
                 this.LogToUi("Clean half-rendered files from the output directory before refining changes made after running.");
 
 
-                CanvasComputeEngine computeEngine = new CanvasComputeEngine(this.imageSourceCanvasControl.Device);
+                // The form's choices go to the configuration as the x:Name of each selected item, the
+                // values the constructor restores with FindName at the next start.
+                outputConfiguration.naming = ((ComboBoxItem)this.outputNamingComboBox.SelectedItem).Name;
+                outputConfiguration.size = ((ComboBoxItem)this.outputSizeComboBox.SelectedItem).Name;
+                outputConfiguration.encoding = ((ComboBoxItem)this.outputEncodingComboBox.SelectedItem).Name;
+                outputConfiguration.supersample = this.supersamplingToggle.IsOn;
+                outputConfiguration.invert = this.invertToggle.IsOn;
+                outputConfiguration.SaveConfiguration();
+
+                // The face bitmaps that the Renderer fills and the face canvases draw, on the preview
+                // control's device, which every CanvasControl shares.
+                int faceDimension = Renderer.GetFaceDimension(this.bitmapImage, outputConfiguration);
+                this.faceFrontBitmap = new CanvasRenderTarget(this.imageSourceCanvasControl.Device, faceDimension, faceDimension, 96);
+                this.faceRightBitmap = new CanvasRenderTarget(this.imageSourceCanvasControl.Device, faceDimension, faceDimension, 96);
+                this.faceBackBitmap = new CanvasRenderTarget(this.imageSourceCanvasControl.Device, faceDimension, faceDimension, 96);
+                this.faceLeftBitmap = new CanvasRenderTarget(this.imageSourceCanvasControl.Device, faceDimension, faceDimension, 96);
+                this.faceTopBitmap = new CanvasRenderTarget(this.imageSourceCanvasControl.Device, faceDimension, faceDimension, 96);
+                this.faceBottomBitmap = new CanvasRenderTarget(this.imageSourceCanvasControl.Device, faceDimension, faceDimension, 96);
+
                 // The token source is disposed when generation ends. cancelButton_Click checks for
                 // null before cancelling.
                 using (this.cancellationTokenSource = new CancellationTokenSource())
@@ -368,19 +386,20 @@ namespace Cubemap
                     this.ShowEnabledCancelButton();
 
                     Renderer r = new Renderer(
-                        computeEngine,
-                        this.faceBytes,
+                        this.bitmapImage,
                         this.bitmapBytes,
-                        this.bitmapImage.SizeInPixels.Width, this.bitmapImage.SizeInPixels.Height,
+                        this.faceBytes,
                         this.outputFolder,
-                        this.outputSizeComboBox.SelectedIndex,
-                        this.outputEncodingComboBox.SelectedIndex,
-                        this.outputNamingComboBox.SelectedIndex,
-                        this.invertToggle.IsOn,
-                        this.supersamplingToggle.IsOn,
-                        this,
+                        this.outputConfiguration,
+                        this.faceFrontBitmap,
+                        this.faceRightBitmap,
+                        this.faceBackBitmap,
+                        this.faceLeftBitmap,
+                        this.faceTopBitmap,
+                        this.faceBottomBitmap,
                         cancellationTokenSource.Token
                     );
+                    r.Updated += this.UpdateUI;
 
                     // The Renderer runs on a pool thread so the UI stays responsive. Awaiting it
                     // means the buttons and the message only reset after every face is done.

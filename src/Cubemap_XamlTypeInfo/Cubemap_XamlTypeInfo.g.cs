@@ -1,5 +1,47 @@
 #pragma warning disable 1591
 
+namespace Cubemap
+{
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 14.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public partial class App : global::Windows.UI.Xaml.Markup.IXamlMetadataProvider
+    {
+        private global::Cubemap.Cubemap_XamlTypeInfo.XamlTypeInfoProvider _provider;
+
+        /// <summary>
+        /// GetXamlType(Type)
+        /// </summary>
+        public global::Windows.UI.Xaml.Markup.IXamlType GetXamlType(global::System.Type type)
+        {
+            if(_provider == null)
+            {
+                _provider = new global::Cubemap.Cubemap_XamlTypeInfo.XamlTypeInfoProvider();
+            }
+            return _provider.GetXamlTypeByType(type);
+        }
+
+        /// <summary>
+        /// GetXamlType(String)
+        /// </summary>
+        public global::Windows.UI.Xaml.Markup.IXamlType GetXamlType(string fullName)
+        {
+            if(_provider == null)
+            {
+                _provider = new global::Cubemap.Cubemap_XamlTypeInfo.XamlTypeInfoProvider();
+            }
+            return _provider.GetXamlTypeByName(fullName);
+        }
+
+        /// <summary>
+        /// GetXmlnsDefinitions()
+        /// </summary>
+        public global::Windows.UI.Xaml.Markup.XmlnsDefinition[] GetXmlnsDefinitions()
+        {
+            return new global::Windows.UI.Xaml.Markup.XmlnsDefinition[0];
+        }
+    }
+}
+
 namespace Cubemap.Cubemap_XamlTypeInfo
 {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 14.0.0.0")]
@@ -168,6 +210,139 @@ namespace Cubemap.Cubemap_XamlTypeInfo
         private object get_7_CanvasControl_ReadyToDraw(object instance) { return ((global::Microsoft.Graphics.Canvas.UI.Xaml.CanvasControl)instance).ReadyToDraw; }
         private object get_8_CanvasControl_Size(object instance) { return ((global::Microsoft.Graphics.Canvas.UI.Xaml.CanvasControl)instance).Size; }
         
+
+        private global::Windows.UI.Xaml.Markup.IXamlType CreateXamlType(int typeIndex)
+        {
+            global::Cubemap.Cubemap_XamlTypeInfo.XamlSystemBaseType xamlType = null;
+            global::Cubemap.Cubemap_XamlTypeInfo.XamlUserType userType;
+            string typeName = _typeNameTable[typeIndex];
+            global::System.Type type = _typeTable[typeIndex];
+
+            switch (typeIndex)
+            {
+
+            case 0:   //  Microsoft.Graphics.Canvas.UI.Xaml.CanvasControl
+                userType = new global::Cubemap.Cubemap_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Windows.UI.Xaml.Controls.UserControl"));
+                userType.Activator = Activate_0_CanvasControl;
+                userType.AddMemberName("Device");
+                userType.AddMemberName("Dpi");
+                userType.AddMemberName("UseSharedDevice");
+                userType.AddMemberName("ForceSoftwareRenderer");
+                userType.AddMemberName("DpiScale");
+                userType.AddMemberName("CustomDevice");
+                userType.AddMemberName("ClearColor");
+                userType.AddMemberName("ReadyToDraw");
+                userType.AddMemberName("Size");
+                xamlType = userType;
+                break;
+
+            case 1:   //  Windows.UI.Xaml.Controls.UserControl
+                xamlType = new global::Cubemap.Cubemap_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+
+            case 2:   //  Microsoft.Graphics.Canvas.CanvasDevice
+                userType = new global::Cubemap.Cubemap_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Object"));
+                userType.Activator = Activate_2_CanvasDevice;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+
+            case 3:   //  Object
+                xamlType = new global::Cubemap.Cubemap_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+
+            case 4:   //  Single
+                xamlType = new global::Cubemap.Cubemap_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+
+            case 5:   //  Boolean
+                xamlType = new global::Cubemap.Cubemap_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+
+            case 6:   //  Windows.UI.Color
+                userType = new global::Cubemap.Cubemap_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.ValueType"));
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+
+            case 7:   //  System.ValueType
+                xamlType = new global::Cubemap.Cubemap_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+
+            case 8:   //  Windows.Foundation.Size
+                userType = new global::Cubemap.Cubemap_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.ValueType"));
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+
+            case 9:   //  Cubemap.MainPage
+                userType = new global::Cubemap.Cubemap_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Windows.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_9_MainPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+
+            case 10:   //  Windows.UI.Xaml.Controls.Page
+                xamlType = new global::Cubemap.Cubemap_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            }
+            return xamlType;
+        }
+
+        private global::Windows.UI.Xaml.Markup.IXamlMember CreateXamlMember(string longMemberName)
+        {
+            global::Cubemap.Cubemap_XamlTypeInfo.XamlMember xamlMember = null;
+
+            switch (longMemberName)
+            {
+            case "Microsoft.Graphics.Canvas.UI.Xaml.CanvasControl.Device":
+                xamlMember = new global::Cubemap.Cubemap_XamlTypeInfo.XamlMember(this, "Device", "Microsoft.Graphics.Canvas.CanvasDevice");
+                xamlMember.Getter = get_0_CanvasControl_Device;
+                xamlMember.SetIsReadOnly();
+                break;
+            case "Microsoft.Graphics.Canvas.UI.Xaml.CanvasControl.Dpi":
+                xamlMember = new global::Cubemap.Cubemap_XamlTypeInfo.XamlMember(this, "Dpi", "Single");
+                xamlMember.Getter = get_1_CanvasControl_Dpi;
+                xamlMember.SetIsReadOnly();
+                break;
+            case "Microsoft.Graphics.Canvas.UI.Xaml.CanvasControl.UseSharedDevice":
+                xamlMember = new global::Cubemap.Cubemap_XamlTypeInfo.XamlMember(this, "UseSharedDevice", "Boolean");
+                xamlMember.Getter = get_2_CanvasControl_UseSharedDevice;
+                xamlMember.Setter = set_2_CanvasControl_UseSharedDevice;
+                break;
+            case "Microsoft.Graphics.Canvas.UI.Xaml.CanvasControl.ForceSoftwareRenderer":
+                xamlMember = new global::Cubemap.Cubemap_XamlTypeInfo.XamlMember(this, "ForceSoftwareRenderer", "Boolean");
+                xamlMember.Getter = get_3_CanvasControl_ForceSoftwareRenderer;
+                xamlMember.Setter = set_3_CanvasControl_ForceSoftwareRenderer;
+                break;
+            case "Microsoft.Graphics.Canvas.UI.Xaml.CanvasControl.DpiScale":
+                xamlMember = new global::Cubemap.Cubemap_XamlTypeInfo.XamlMember(this, "DpiScale", "Single");
+                xamlMember.Getter = get_4_CanvasControl_DpiScale;
+                xamlMember.Setter = set_4_CanvasControl_DpiScale;
+                break;
+            case "Microsoft.Graphics.Canvas.UI.Xaml.CanvasControl.CustomDevice":
+                xamlMember = new global::Cubemap.Cubemap_XamlTypeInfo.XamlMember(this, "CustomDevice", "Microsoft.Graphics.Canvas.CanvasDevice");
+                xamlMember.Getter = get_5_CanvasControl_CustomDevice;
+                xamlMember.Setter = set_5_CanvasControl_CustomDevice;
+                break;
+            case "Microsoft.Graphics.Canvas.UI.Xaml.CanvasControl.ClearColor":
+                xamlMember = new global::Cubemap.Cubemap_XamlTypeInfo.XamlMember(this, "ClearColor", "Windows.UI.Color");
+                xamlMember.Getter = get_6_CanvasControl_ClearColor;
+                xamlMember.Setter = set_6_CanvasControl_ClearColor;
+                break;
+            case "Microsoft.Graphics.Canvas.UI.Xaml.CanvasControl.ReadyToDraw":
+                xamlMember = new global::Cubemap.Cubemap_XamlTypeInfo.XamlMember(this, "ReadyToDraw", "Boolean");
+                xamlMember.Getter = get_7_CanvasControl_ReadyToDraw;
+                xamlMember.SetIsReadOnly();
+                break;
+            case "Microsoft.Graphics.Canvas.UI.Xaml.CanvasControl.Size":
+                xamlMember = new global::Cubemap.Cubemap_XamlTypeInfo.XamlMember(this, "Size", "Windows.Foundation.Size");
+                xamlMember.Getter = get_8_CanvasControl_Size;
+                xamlMember.SetIsReadOnly();
+                break;
+            }
+            return xamlMember;
+        }
 
         private global::System.Collections.Generic.Dictionary<string, global::Windows.UI.Xaml.Markup.IXamlType> _xamlTypeCacheByName = new global::System.Collections.Generic.Dictionary<string, global::Windows.UI.Xaml.Markup.IXamlType>();
         private global::System.Collections.Generic.Dictionary<global::System.Type, global::Windows.UI.Xaml.Markup.IXamlType> _xamlTypeCacheByType = new global::System.Collections.Generic.Dictionary<global::System.Type, global::Windows.UI.Xaml.Markup.IXamlType>();
@@ -611,6 +786,78 @@ namespace Cubemap.Cubemap_XamlTypeInfo
             }
 
             _enumValues.Add(name, value);
+        }
+    }
+}
+
+namespace Cubemap.Cubemap_XamlTypeInfo
+{
+    internal delegate object Activator();
+    internal delegate void AddToCollection(object instance, object item);
+    internal delegate void AddToDictionary(object instance, object key, object item);
+    internal delegate object Getter(object instance);
+    internal delegate void Setter(object instance, object value);
+}
+
+namespace Cubemap.Cubemap_XamlTypeInfo
+{
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 14.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    internal class XamlMember : global::Windows.UI.Xaml.Markup.IXamlMember
+    {
+        global::Cubemap.Cubemap_XamlTypeInfo.XamlTypeInfoProvider _provider;
+        string _name;
+        bool _isReadOnly;
+        string _typeName;
+
+        public XamlMember(global::Cubemap.Cubemap_XamlTypeInfo.XamlTypeInfoProvider provider, string name, string typeName)
+        {
+            _name = name;
+            _typeName = typeName;
+            _provider = provider;
+        }
+
+        public string Name { get { return _name; } }
+
+        public global::Windows.UI.Xaml.Markup.IXamlType Type
+        {
+            get { return _provider.GetXamlTypeByName(_typeName); }
+        }
+
+        public global::Windows.UI.Xaml.Markup.IXamlType TargetType
+        {
+            get { return null; }
+        }
+
+        public bool IsAttachable { get { return false; } }
+
+        public bool IsDependencyProperty { get { return false; } }
+
+        public void SetIsReadOnly()
+        {
+            _isReadOnly = true;
+        }
+
+        public bool IsReadOnly { get { return _isReadOnly; } }
+
+        public Getter Getter { get; set; }
+
+        public object GetValue(object instance)
+        {
+            if (Getter != null)
+                return Getter(instance);
+            else
+                throw new global::System.InvalidOperationException("GetValue");
+        }
+
+        public Setter Setter { get; set; }
+
+        public void SetValue(object instance, object value)
+        {
+            if (Setter != null)
+                Setter(instance, value);
+            else
+                throw new global::System.InvalidOperationException("SetValue");
         }
     }
 }
