@@ -91,7 +91,7 @@ namespace Cubemap.Tests
                 var image = ImageResult.FromMemory(bytes, ColorComponents.RedGreenBlueAlpha);
                 Assert.Equal((16, 16), (image.Width, image.Height));
                 var centre = ((8 * 16) + 8) * 4;
-                Assert.True(Colours[face].AsSpan().SequenceEqual(image.Data.AsSpan(centre, 3)), face);
+                Assert.Equal(Colours[face], image.Data.AsSpan(centre, 3).ToArray());
                 // The face bitmap, which the app's face canvas draws, holds the same face (B8G8R8A8).
                 var shown = faces[index++].GetPixelBytes();
                 Assert.Equal(Colours[face], new[] { shown[centre + 2], shown[centre + 1], shown[centre] });
