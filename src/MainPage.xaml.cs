@@ -80,13 +80,13 @@ namespace Cubemap
                 this.outputEncodingComboBox.SelectedItem = encoding;
             }
 
-            if (outputConfiguration.encoding != null)
+            if (outputConfiguration.naming != null)
             {
                 ComboBoxItem naming = (ComboBoxItem)this.FindName(outputConfiguration.naming);
                 this.outputNamingComboBox.SelectedItem = naming;
             }
 
-            if (outputConfiguration.encoding != null)
+            if (outputConfiguration.size != null)
             {
                 ComboBoxItem size = (ComboBoxItem)this.FindName(outputConfiguration.size);
                 this.outputSizeComboBox.SelectedItem = size;
@@ -137,7 +137,7 @@ namespace Cubemap
             this.ShowPreviewCanvas();
 
             // Set the dynamic messaging for the supported maximum image size.
-            imageSourceInformation.Text = $"For best results, use a high resolution image with a width equal to twice that of height. Maximum image width is {CanvasDevice.GetSharedDevice().MaximumBitmapSizeInPixels.ToString("N1").Split('.')[0]} pixels.";
+            imageSourceInformation.Text = $"For best results, use a high resolution image with a width equal to twice that of height. Maximum image width is {CanvasDevice.GetSharedDevice().MaximumBitmapSizeInPixels.ToString("N0")} pixels.";
             
             // Set the state of the generate button.
             this.ShowEnabledGenerateButton();
@@ -456,7 +456,7 @@ namespace Cubemap
                     TimeSpan t = TimeSpan.FromMilliseconds(face.processingTime);
                     // This formats as minutes:seconds.milliseconds, so 75,250 ms shows as
                     // "01:15.250". Whole hours are not shown.
-                    string processingTime = string.Format("{0:D2}:{1:D2}.{2:D2}", t.Minutes, t.Seconds, t.Milliseconds);
+                    string processingTime = string.Format("{0:D2}:{1:D2}.{2:D3}", t.Minutes, t.Seconds, t.Milliseconds);
 
                     // faceIndex relies on e.faces arriving in the same order as faceOutputDetails.
                     this.faceOutputDetails[faceIndex].Text = $"{face.fileName}\n{face.dimensions} · {processingTime}";
@@ -565,8 +565,8 @@ namespace Cubemap
         // Cancel button button action.
         private void cancelButton_Click(object sender, RoutedEventArgs e)
         {
-            // Cancel only signals the token, and the Renderer stops when it observes it. The UI
-            // below resets immediately without waiting.
+            // Cancel only signals the token, and the Renderer stops when it observes it. Generate
+            // stays disabled until GenerateFiles sees the Renderer finish and enables it again.
             if (cancellationTokenSource != null)
             {
                 this.cancellationTokenSource.Cancel();
@@ -577,7 +577,7 @@ namespace Cubemap
             this.HideCanvases();
             this.ShowPreviewCanvas();
 
-            ShowEnabledGenerateButton();
+            ShowDisabledGenerateButton();
         }
 
         // https://microsoft.github.io/Win2D/html/T_Microsoft_Graphics_Canvas_UI_Xaml_CanvasControl.htm

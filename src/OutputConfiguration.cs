@@ -79,9 +79,9 @@ namespace Cubemap
 
         public int GetFaceSize()
         {
-            // Takes the first run of digits, so "1024 x 1024" gives 1024. Text with no digits
-            // gives -1. size must not be null, since Regex.Match rejects null input.
-            if (int.TryParse(Regex.Match(this.size, @"\d+").Value, out int result))
+            // Takes the first run of digits, so "1024 x 1024" gives 1024. Text with no digits, or
+            // no size at all, gives -1.
+            if (int.TryParse(Regex.Match(this.size ?? "", @"\d+").Value, out int result))
             {
                 return result;
             }

@@ -201,6 +201,7 @@ namespace Cubemap
             }
             
             renderTarget.Dispose();
+            renderer.Dispose();
         }
 
         /// <summary>

@@ -61,6 +61,8 @@ namespace Cubemap.Tests
             configuration.LoadConfiguration();
 
             Assert.Equal((null, null, null, true, false), (configuration.naming, configuration.encoding, configuration.size, configuration.supersample, configuration.invert));
+            var bitmap = CanvasBitmap.CreateFromBytes(new CanvasDevice(), new byte[4098 * 4], 4098, 1, DirectXPixelFormat.B8G8R8A8UIntNormalized);
+            Assert.Equal(1025, Renderer.GetFaceDimension(bitmap, configuration));
         }
 
         [Fact]
