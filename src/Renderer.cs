@@ -53,8 +53,6 @@ namespace Cubemap
             this.sourceBytes = bitmapBytes;
             this.cancellationToken = cancellationToken;
             this.outputConfiguration = outputConfiguration;
-            var i = this.bitmapImage.SizeInPixels.Width;
-            var j = this.bitmapImage.SizeInPixels.Height;
         }
 
         protected void OnUpdated(UpdateStatusEventArgs e)
@@ -106,7 +104,7 @@ namespace Cubemap
             var sourceHeight = (double)bitmapImage.SizeInPixels.Height;
             var bytesPerPixel = 4;
             var timer = Stopwatch.StartNew();
-            var i = 0;
+            var sampleCount = 0;
             // Each column runs in parallel; cancellation is checked once per column, so columns
             // already started still finish.
             Parallel.For(0, sampleWidth, (int x) =>
@@ -144,10 +142,10 @@ namespace Cubemap
                     var clampedSourcePixelY = Clamp((int)Math.Round(sourcePixelY), 0, (int)sourceHeight - 1);
 
                     // Calculate the starting source byte with the resulting pixel position.
-                    var calculatedStartingSourceByte = (int)((((int)sourceWidth * clampedSourcePixelY) + clampedSourcePixelX) * bytesPerPixel);
+                    var calculatedStartingSourceByte = (((int)sourceWidth * clampedSourcePixelY) + clampedSourcePixelX) * bytesPerPixel;
 
                     // Calculate starting face byte with the pixel offset.
-                    var calculatedStartingFaceByte = (int)((y * sampleWidth) + x) * bytesPerPixel;
+                    var calculatedStartingFaceByte = ((y * sampleWidth) + x) * bytesPerPixel;
 
                     // Copy the pixel.
                     for (int byteOffset = 0; byteOffset < bytesPerPixel; byteOffset++)
@@ -159,7 +157,7 @@ namespace Cubemap
                     face.processedPixels++;
 
                     // Update the status every 100,000 pixels.
-                    if (++i % 100000 == 0)
+                    if (++sampleCount % 100000 == 0)
                     {
                         OnUpdated(new UpdateStatusEventArgs(faces));
                         face.processingTime = timer.ElapsedMilliseconds;
@@ -169,25 +167,24 @@ namespace Cubemap
             // Create the final bitmap, resize it, and save the results.
             // The face buffer is larger than the samples, so only their rectangle is read from its start.
             renderTarget.SetPixelBytes(faceBytes, 0, 0, sampleWidth, sampleHeight);
-            var finalBitmap = renderTarget;
             // The output size comes from the face bitmap, not from GetFaceDimension.
-            var renderer = new CanvasRenderTarget(renderTarget.Device, face.bitmap.SizeInPixels.Width, face.bitmap.SizeInPixels.Height, 96);
-            using (var ds = renderer.CreateDrawingSession())
+            var outputRenderTarget = new CanvasRenderTarget(renderTarget.Device, face.bitmap.SizeInPixels.Width, face.bitmap.SizeInPixels.Height, 96);
+            using (var ds = outputRenderTarget.CreateDrawingSession())
             {
                 var interpolationMode = CanvasImageInterpolation.HighQualityCubic;
                 // Cubic is picked when either sampled side is smaller than the output side;
                 // otherwise HighQualityCubic is kept.
-                if (sampleHeight < renderer.SizeInPixels.Height || sampleWidth < renderer.SizeInPixels.Width)
+                if (sampleHeight < outputRenderTarget.SizeInPixels.Height || sampleWidth < outputRenderTarget.SizeInPixels.Width)
                 {
-                    // We are scaling down.
+                    // We are scaling up.
                     interpolationMode = CanvasImageInterpolation.Cubic;
                 }
 
-                ds.DrawImage(finalBitmap, new Rect(0, 0, renderer.Size.Width, renderer.Size.Height), new Rect(0, 0, finalBitmap.SizeInPixels.Width, finalBitmap.SizeInPixels.Height), 1, interpolationMode);
+                ds.DrawImage(renderTarget, new Rect(0, 0, outputRenderTarget.Size.Width, outputRenderTarget.Size.Height), new Rect(0, 0, renderTarget.SizeInPixels.Width, renderTarget.SizeInPixels.Height), 1, interpolationMode);
             }
 
             // Show the result in the face bitmap that the face canvas draws.
-            face.bitmap.CopyPixelsFromBitmap(renderer);
+            face.bitmap.CopyPixelsFromBitmap(outputRenderTarget);
 
             // Get a new file for this.
             var renderStorageFile = await outputFolder.CreateFileAsync(face.fileName, CreationCollisionOption.ReplaceExisting);
@@ -195,13 +192,13 @@ namespace Cubemap
             // Open an IRandomAccessStream for it and save.
             using (var fileStream = await renderStorageFile.OpenAsync(Windows.Storage.FileAccessMode.ReadWrite))
             {
-                await renderer.SaveAsync(fileStream, outputConfiguration.GetFileFormat());
+                await outputRenderTarget.SaveAsync(fileStream, outputConfiguration.GetFileFormat());
                 // For reasons related to WebP, we have to dispose the stream before we finish dealing with it.
                 fileStream.Dispose();
             }
             
             renderTarget.Dispose();
-            renderer.Dispose();
+            outputRenderTarget.Dispose();
         }
 
         /// <summary>
@@ -256,7 +253,7 @@ namespace Cubemap
                 return outputConfiguration.GetFaceSize();
             }
 
-            return (int) Math.Ceiling((float)(bitmap.SizeInPixels.Width / 4f));
+            return (int) Math.Ceiling(bitmap.SizeInPixels.Width / 4f);
         }
     }
 
