@@ -67,7 +67,7 @@ namespace Cubemap
 
             // Load or create user program configuration.
             outputConfiguration = new OutputConfiguration();
-            // The configuration lives in the roaming folder that is logged below.
+            // The configuration lives in LocalSettings; the folder logged below is the roaming one.
             outputConfiguration.LoadConfiguration();
 
             // Assign saved input to screen inputs.
@@ -280,8 +280,8 @@ namespace Cubemap
                     {
                         // The dialog and the log share one message. Returning here leaves
                         // bitmapImage as it was before this load.
-                        var md = new MessageDialog($"Failed to load {file.Name}. Sorry about that. Likely, one of two issues has occurred: (1) the image source is larger than {this.imageSourceCanvasControl.Device.MaximumBitmapSizeInPixels.ToString()} pixels wide or (2) the application ran out of memory.");
-                        this.LogToUi($"Failed to load {file.Name}. Sorry about that. Likely, one of two issues has occurred: (1) the image source is larger than {this.imageSourceCanvasControl.Device.MaximumBitmapSizeInPixels.ToString()} pixels wide or (2) the application ran out of memory.");
+                        var md = new MessageDialog($"Failed to load {file.Name}. Sorry about that. Likely, one of two issues has occurred: (1) the image source is larger than {this.imageSourceCanvasControl.Device.MaximumBitmapSizeInPixels} pixels wide or (2) the application ran out of memory.");
+                        this.LogToUi($"Failed to load {file.Name}. Sorry about that. Likely, one of two issues has occurred: (1) the image source is larger than {this.imageSourceCanvasControl.Device.MaximumBitmapSizeInPixels} pixels wide or (2) the application ran out of memory.");
 
                         await md.ShowAsync();
                         return;
@@ -385,7 +385,7 @@ namespace Cubemap
                     
                     this.ShowEnabledCancelButton();
 
-                    Renderer r = new Renderer(
+                    Renderer renderer = new Renderer(
                         this.bitmapImage,
                         this.bitmapBytes,
                         this.faceBytes,
@@ -399,11 +399,11 @@ namespace Cubemap
                         this.faceBottomBitmap,
                         cancellationTokenSource.Token
                     );
-                    r.Updated += this.UpdateUI;
+                    renderer.Updated += this.UpdateUI;
 
                     // The Renderer runs on a pool thread so the UI stays responsive. Awaiting it
                     // means the buttons and the message only reset after every face is done.
-                    await Task.Run(() => r.GenerateFaces());
+                    await Task.Run(() => renderer.GenerateFaces());
                     
                     this.LogToUi("Finished processing at: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                     this.ShowEnabledGenerateButton();
@@ -444,7 +444,7 @@ namespace Cubemap
                     // The control name is built from the face name, e.g. "front" gives
                     // "faceFrontCanvasProgress". It must match an x:Name in MainPage.xaml, and an
                     // empty name throws on [0].
-                    string progressBarName = $"face{Char.ToUpper(face.name[0])}{face.name.Substring(1)}CanvasProgress".ToString();
+                    string progressBarName = $"face{Char.ToUpper(face.name[0])}{face.name.Substring(1)}CanvasProgress";
                     ProgressBar progressBar = (ProgressBar)this.FindName(progressBarName);
 
                     // The float cast prevents integer division. For example, 512 of 2048 pixels
@@ -528,23 +528,22 @@ namespace Cubemap
         private bool ValidateForm()
         {
             // Set the error brush color.
-            var iStrokeInvalidBrush = new Windows.UI.Xaml.Media.SolidColorBrush(Colors.Red);
-            var iStrokeValidBrush = new Windows.UI.Xaml.Media.SolidColorBrush(Colors.Green);
+            var invalidBrush = new Windows.UI.Xaml.Media.SolidColorBrush(Colors.Red);
           
             // Check form element values.
-            bool imageBitmapReady = this.bitmapImage != null ? true : false;
-            bool outputFolderReady = this.outputFolder != null ? true : false;
+            bool imageBitmapReady = this.bitmapImage != null;
+            bool outputFolderReady = this.outputFolder != null;
 
             // Clear form coloring.
             this.imageSourceTextBox.ClearValue(TextBox.BorderBrushProperty);
             this.outputDirectoryTextBox.ClearValue(TextBox.BorderBrushProperty);
 
             if (!imageBitmapReady) {
-                this.imageSourceTextBox.BorderBrush = iStrokeInvalidBrush;
+                this.imageSourceTextBox.BorderBrush = invalidBrush;
             }
 
             if (!outputFolderReady) {
-                this.outputDirectoryTextBox.BorderBrush = iStrokeInvalidBrush;
+                this.outputDirectoryTextBox.BorderBrush = invalidBrush;
             }
             return imageBitmapReady && outputFolderReady;
         }
@@ -610,16 +609,13 @@ namespace Cubemap
             // for more details on getting the UI element control.
             if (this.bitmapImage != null)
             {
-                int sourceWidth = (int)this.bitmapImage.SizeInPixels.Width;
-                int sourceHeight = (int)this.bitmapImage.SizeInPixels.Height;
-
                 // The source is stretched into the fixed 800 × 400 control, so a 2:1 panorama
                 // keeps its proportions.
                 args.DrawingSession.DrawImage(this.bitmapImage, r);
             }
             else
             {
-                this.LogToUi($"Maximum Direct2d source dimension is {imageSourceCanvasControl.Device.MaximumBitmapSizeInPixels.ToString()} pixels.");
+                this.LogToUi($"Maximum Direct2d source dimension is {imageSourceCanvasControl.Device.MaximumBitmapSizeInPixels} pixels.");
 
                 // Draw the temporary bitmap image.
                 args.DrawingSession.DrawImage(this.preview);
@@ -652,15 +648,12 @@ namespace Cubemap
             // The lookup uses the sender's x:Name, and a face control with any other name throws
             // KeyNotFoundException. A face whose bitmap is still null falls to the empty
             // placeholder.
-            var canvas = canvasBitmaps[sender.Name];
-            if (canvas != null)
+            var faceBitmap = canvasBitmaps[sender.Name];
+            if (faceBitmap != null)
             {
-                int sourceWidth = (int)this.bitmapImage.SizeInPixels.Width;
-                int sourceHeight = (int)this.bitmapImage.SizeInPixels.Height;
-
                 // The clear colour only shows where the face bitmap does not cover the rectangle.
                 args.DrawingSession.Clear(Color.FromArgb(255, 230, 0, 0));
-                args.DrawingSession.DrawImage(canvas, r);
+                args.DrawingSession.DrawImage(faceBitmap, r);
             }
             else
             {
